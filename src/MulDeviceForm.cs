@@ -154,8 +154,7 @@ namespace MulDevice
                 // may carry padding.
                 if (ctl.DeviceBaseInformation.DeviceAliasName.Trim().Equals(dbi.DeviceAliasName))
                 {
-                    // Only these panel types get CloseForm; other types are still removed from the
-                    // panel and the list below.
+                    // Every panel stops polling its instrument before it is removed.
                     if (ctl.DeviceBaseInformation.DeviceType.Trim().Equals("PV3100"))
                     {
                         ((PV3100)(ctl.obj)).CloseForm();
@@ -171,6 +170,18 @@ namespace MulDevice
                     else if (ctl.DeviceBaseInformation.DeviceType.Trim().Equals("PV3900"))
                     {
                         ((PV3900)(ctl.obj)).CloseForm();
+                    }
+                    else if (ctl.obj is PV3200)
+                    {
+                        ((PV3200)(ctl.obj)).CloseForm();
+                    }
+                    else if (ctl.obj is PV6000)
+                    {
+                        ((PV6000)(ctl.obj)).CloseForm();
+                    }
+                    else if (ctl.obj is PV6500)
+                    {
+                        ((PV6500)(ctl.obj)).CloseForm();
                     }
                     // Remove the panel before the list entry, then give the alias back to the
                     // selection form so it can be picked again.
@@ -530,9 +541,9 @@ namespace MulDevice
                         OleDbCommand command = new OleDbCommand(sql, FcnDatabaseLink);
                         command.ExecuteNonQuery();
                     }
-                    else if (myDevice.obj is PV3900)
+                    else if (myDevice.obj is PV3900 || myDevice.obj is PV6500)
                     {
-                        CMeasureData md = ((PV3900)(myDevice.obj)).GetSaveData();
+                        CMeasureData md = myDevice.obj is PV3900 ? ((PV3900)(myDevice.obj)).GetSaveData() : ((PV6500)(myDevice.obj)).GetSaveData();
                         string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
                         string Current = string.Format("{0:F4}", md.fCurrent).ToString();

@@ -305,14 +305,14 @@ namespace MulDevice
 				if (btnMore.Tag.ToString() == "0")
 				{
 					btnMore.Tag = "1";
-					btnMore.Image = MulDevice.Properties.Resources.contract;
+					btnMore.Image = global::MulDevice.Properties.Resources.contract;
 					this.Height = 200;
 					btnMore.Tooltip = PublicClass.LanguageList["Contract"];
 				}
 				else
 				{
 					btnMore.Tag = "0";
-					btnMore.Image = MulDevice.Properties.Resources.expand;
+					btnMore.Image = global::MulDevice.Properties.Resources.expand;
 					this.Height = 55;
 					btnMore.Tooltip = PublicClass.LanguageList["Expand"];
 				}
