@@ -43,7 +43,6 @@ namespace DevComponents.DotNetBar
     /// <summary>An on/off item: a click flips Value, and the item shows OnText or OffText.</summary>
     public class SwitchButtonItem : BaseItem
     {
-        private bool FbValue;
         private string FsOnText = "On";
         private string FsOffText = "Off";
 
@@ -51,6 +50,7 @@ namespace DevComponents.DotNetBar
 
         public SwitchButtonItem()
         {
+            CheckOnClick = true;
             Text = FsOffText;
         }
 
@@ -63,34 +63,27 @@ namespace DevComponents.DotNetBar
         public string OnText
         {
             get { return FsOnText; }
-            set { FsOnText = value; Text = FbValue ? FsOnText : FsOffText; }
+            set { FsOnText = value; Text = Checked ? FsOnText : FsOffText; }
         }
 
         public string OffText
         {
             get { return FsOffText; }
-            set { FsOffText = value; Text = FbValue ? FsOnText : FsOffText; }
+            set { FsOffText = value; Text = Checked ? FsOnText : FsOffText; }
         }
 
         public bool Value
         {
-            get { return FbValue; }
-            set
-            {
-                if (FbValue == value)
-                    return;
-                FbValue = value;
-                Checked = value;
-                Text = value ? FsOnText : FsOffText;
-                if (ValueChanged != null)
-                    ValueChanged(this, EventArgs.Empty);
-            }
+            get { return Checked; }
+            set { Checked = value; }
         }
 
-        protected override void OnClick(EventArgs e)
+        protected override void OnCheckedChanged(EventArgs e)
         {
-            base.OnClick(e);
-            Value = !Value;
+            base.OnCheckedChanged(e);
+            Text = Checked ? FsOnText : FsOffText;
+            if (ValueChanged != null)
+                ValueChanged(this, EventArgs.Empty);
         }
     }
 }

@@ -53,16 +53,6 @@ namespace MulDevice.Tests
             Form.Dispose();
         }
 
-        public static void Pump(int iMilliseconds)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < iMilliseconds)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         public static void PumpUntil(Func<bool> done, int iTimeout = 5000)
         {
             Stopwatch sw = Stopwatch.StartNew();
@@ -77,11 +67,6 @@ namespace MulDevice.Tests
         public static T Get<T>(object o, string sField)
         {
             return (T)o.GetType().GetField(sField, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy).GetValue(o);
-        }
-
-        public static T Get<T>(Type owner, object o, string sField)
-        {
-            return (T)owner.GetField(sField, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
         public static object Call(object o, string sMethod, params object[] args)
