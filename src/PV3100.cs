@@ -110,8 +110,8 @@ namespace MulDevice
                     UInt16 i = Convert.ToUInt16(s);
                     // Any of bits 0 to 5 lights the PS lamp, which is the same as (i & 63) != 0.
                     // For example, 40 (32 + 8) lights it, and 64 does not. A reply that is not a
-                    // whole number from 0 to 65535 throws out of ReadData, but the finally block
-                    // still releases the lock.
+                    // whole number from 0 to 65535 throws, the catch below drops the rest of this
+                    // poll, and the finally block still releases the lock.
                     if ((i & 1) == 1 || (i & 2) == 2 || (i & 4) == 4 || (i & 8) == 8 || (i & 16) == 16 || (i & 32) == 32)
                     {
                         ledPS.Active = true;
@@ -132,6 +132,7 @@ namespace MulDevice
                     ledCC.Active = ((i & 32) == 32);
                 }
             }
+            catch { }
             finally
             {
                 LockSession.Set();
@@ -365,6 +366,7 @@ namespace MulDevice
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMin = Convert.ToDouble(s);
                 }
+                Array.Clear(buf, 0, buf.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", buf) == 1)
                 {
                     s = Encoding.Default.GetString(buf, 0, 255).Trim('\0');
@@ -462,6 +464,7 @@ namespace MulDevice
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMin = Convert.ToDouble(s);
                 }
+                Array.Clear(buf, 0, buf.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, FsChannelCommand + "CURR?", buf) == 1)
                 {
                     s = Encoding.Default.GetString(buf, 0, 255).Trim('\0');

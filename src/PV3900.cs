@@ -29,8 +29,8 @@ namespace MulDevice
         {
             FbFirst = true;
             InitializeComponent();
-            // Any exception skips the remaining steps, leaving the timer off, so the panel is
-            // never polled.
+            // Any exception skips the remaining steps, but the timer is still started below, so
+            // the panel is polled.
             try
             {
                 FDeviceBaseInformation = md;
@@ -54,10 +54,10 @@ namespace MulDevice
                 IteVirtualLayerClass.IteDC_WriteCmd(FDeviceBaseInformation.iHardwareAddr, "SYST:REM");
                 InitDevice();
                 ReadData();
-                this.timerReadData.Enabled = true;
             }
             catch
             { }
+            this.timerReadData.Enabled = true;
         }
         /// <summary>
         /// Returns the last displayed readings without querying the device.
@@ -253,7 +253,8 @@ namespace MulDevice
                     String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
                     String sTemp = s.Trim(new Char[1]);
                     // Convert.ToUInt16 throws for a non-numeric reply or one outside 0 to 65535.
-                    // The finally block still releases the lock.
+                    // The catch below drops the rest of this poll, and the finally block still
+                    // releases the lock.
                     UInt16 u16Data = Convert.ToUInt16(sTemp);
                     // True when any of bits 0 to 7 is set, the same as (u16Data & 0x00FF) != 0.
                     if ((u16Data & 0x0001) == 0x0001 || (u16Data & 0x0002) == 0x0002 || (u16Data & 0x0004) == 0x0004 || (u16Data & 0x0008) == 0x0008 ||
@@ -278,6 +279,8 @@ namespace MulDevice
                     ledCC.Active = (u16Data & 0x0080) == 0x0080;
                 }
             }
+            catch
+            { }
             finally
             {
                 LockSession.Set();

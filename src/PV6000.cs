@@ -74,16 +74,14 @@ namespace MulDevice
                 StringBuilder sb = new StringBuilder(255);
                 // The first character of the locale string returned here becomes FsCSV, replacing
                 // its ',' default.
-                GetLocaleInfo(0x0800, (int)0x0C, sb, 255);
+                GetLocaleInfo(0x0400, (int)0x0C, sb, 255);
                 string s = sb.ToString();
                 FsCSV = s[0];
                 #endregion
-
-                // Any exception in this constructor is swallowed, so InitDevice runs only if every
-                // step above it completed.
-                InitDevice();
             }
             catch { }
+            // Any exception above is swallowed, and InitDevice still runs and starts the poller.
+            InitDevice();
         }
 
         private delegate void UpdateCommnuicationError();
@@ -194,9 +192,11 @@ namespace MulDevice
 
             while (true)
             {
+                // The lock is taken before the try, so an abort while this thread waits for it
+                // does not run the finally and release a lock held by another thread.
+                LockSession.WaitOne();//数据采集不需要和其他执行命令重合，正常发送命令理应等待，不过数据读取线程快速执行，造成时间也特别快
                 try
                 {
-                    LockSession.WaitOne();//数据采集不需要和其他执行命令重合，正常发送命令理应等待，不过数据读取线程快速执行，造成时间也特别快
                     //读取电源开关状态1
                     Array.Clear(state, 0, state.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "OUTP?", state) == 1)
@@ -268,6 +268,10 @@ namespace MulDevice
                         // converts.
                         FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus); ;
                     }
+                }
+                catch
+                {
+                    // A reply that does not convert skips the rest of this poll; polling goes on.
                 }
                 finally
                 {
@@ -349,9 +353,11 @@ namespace MulDevice
 
             while (true)
             {
+                // The lock is taken before the try, so an abort while this thread waits for it
+                // does not run the finally and release a lock held by another thread.
+                LockSession.WaitOne();//数据采集不需要和其他执行命令重合，正常发送命令理应等待，不过数据读取线程快速执行，造成时间也特别快
                 try
                 {
-                    LockSession.WaitOne();//数据采集不需要和其他执行命令重合，正常发送命令理应等待，不过数据读取线程快速执行，造成时间也特别快
                     //读取电子负载开关状态
                     Array.Clear(state, 0, state.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "INP?", state) == 1)
@@ -418,6 +424,10 @@ namespace MulDevice
                         strOperStatus = sReceiveString.Trim(new Char[] { '\0' });
                         FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus); ;
                     }
+                }
+                catch
+                {
+                    // A reply that does not convert skips the rest of this poll; polling goes on.
                 }
                 finally
                 {
@@ -710,6 +720,7 @@ namespace MulDevice
                     }
 
                     //获取当前电压值
+                    Array.Clear(state, 0, state.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT?", state) == 1)
                     {
                         string sReceiveString = System.Text.Encoding.Default.GetString(state, 0, 255);
@@ -907,6 +918,7 @@ namespace MulDevice
                     }
 
                     //获取当前电压值
+                    Array.Clear(state, 0, state.Length);
                     if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT?", state) == 1)
                     {
                         string sReceiveString = System.Text.Encoding.Default.GetString(state, 0, 255);

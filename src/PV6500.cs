@@ -109,6 +109,8 @@ namespace MulDevice
       {
         return;
       }
+			// Setting the controls from the device must not send the values back to it.
+			FbFirst = true;
 			try
 			{
 				byte[] acBuf = new byte[255];
@@ -192,6 +194,7 @@ namespace MulDevice
 			}
 			catch
 			{ }
+			FbFirst = false;
     }
 		public PV6500(CMulDeviceBaseInformation md, MulDeviceForm fm)
 		{
@@ -212,10 +215,6 @@ namespace MulDevice
 				popZoomIn.Text = PublicClass.LanguageList["ZoomIn"];
 				popPartialZoom.Text = PublicClass.LanguageList["PartialZoom"];
 
-				// The timer runs on the UI thread, so its first tick cannot run before this
-				// constructor finishes.
-				timerReadData.Enabled = true;
-
 				pltVA.get_YAxis(0).Min = 0;
 				pltVA.get_YAxis(0).Span = 1;
 
@@ -230,6 +229,9 @@ namespace MulDevice
 			}
 			catch
 			{ }
+			// The timer runs on the UI thread, so its first tick cannot run before this
+			// constructor finishes. It is started even when a step above failed.
+			timerReadData.Enabled = true;
 		}
 		/// <summary>
 		/// 讀取介面上資料進行儲存
@@ -358,6 +360,7 @@ namespace MulDevice
 					sTemp = sTemp.Replace(".", PublicClass.DecimalPoint);
 					edtASet.ValueMin = Convert.ToDouble(sTemp);
 				}
+				Array.Clear(acBuf, 0, acBuf.Length);
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", acBuf) == 1)
 				{
 					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
@@ -419,7 +422,12 @@ namespace MulDevice
 		}
 		private void timerReadData_Tick(object sender, EventArgs e)
 		{
-			ReadData();
+			try
+			{
+				ReadData();
+			}
+			catch
+			{ }
 		}
 
 		private void popResume_Click(object sender, EventArgs e)

@@ -60,6 +60,23 @@ namespace MulDevice.Tests
         }
 
         [Fact]
+        public void APanelStillPollsWhenALanguageEntryIsMissing()
+        {
+            string[] types = { "PV3900", "PV6000", "PV6500" };
+            for (int i = 0; i < types.Length; i++)
+                Ui.Send(191 + i, "VOLT 12", "CURR 2", "OUTP 1");
+            using (Ui ui = new Ui(types.Select((t, i) => t + ":" + t + ":" + (191 + i)).ToArray()))
+            {
+                PublicClass.LanguageList.Remove("On");
+                foreach (string sType in types)
+                {
+                    UserControl panel = ui.AddPanel<UserControl>(sType);
+                    Ui.PumpUntil(() => Ui.Get<AxiSevenSegmentAnalogX>(panel, "edtMeasureV").Value == 12);
+                }
+            }
+        }
+
+        [Fact]
         public void TheAllOnSwitchTurnsEveryPanelsOutputOnAndOff()
         {
             string[] types = { "PV3100", "PV3100D", "PV3000", "PV3200", "PV3900", "PV6000", "PV6100", "PV6500", "PV6900" };
