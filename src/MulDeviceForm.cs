@@ -46,7 +46,7 @@ namespace MulDevice
             // The separator is read from the user's regional settings so the CSV files other
             // panels write match what the local spreadsheet expects.
             GetLocaleInfo(
-                0x0800, //LOCALE_USER_DEFAULT
+                0x0400, //LOCALE_USER_DEFAULT
                 0x0000000C,//LOCALE_SCSVLISTSEPARATOR
                 sb, 255);
             string s = sb.ToString();
@@ -202,6 +202,8 @@ namespace MulDevice
         #region "断开窗口"
         public void CloseForm()
         {
+            // A logging run is stopped, so its timer and the open connection are released.
+            StopDataSave();
             try
             {
                 // The selection form is disposed and nulled first so that DeleteDevice does not
@@ -363,7 +365,7 @@ namespace MulDevice
             }
             finally
             {
-                if (FcnDatabaseLink.State == ConnectionState.Open)
+                if (FcnDatabaseLink != null && FcnDatabaseLink.State == ConnectionState.Open)
                     FcnDatabaseLink.Close();
             }
 
@@ -588,8 +590,12 @@ namespace MulDevice
                     FSaveDataThread = new System.Threading.Timer(timer, null, 0, dueTime);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // Logging did not start, so the button goes back to its start state.
+                StopDataSave();
+                btnSaveData.Text = PublicClass.LanguageList["SaveData"];
+                MessageBox.Show(PublicClass.LanguageList["SaveDataFail"] + "\r\n" + ex.Message);
             }
         }
         private void StopDataSave()
