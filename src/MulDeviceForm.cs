@@ -20,7 +20,7 @@ namespace MulDevice
         #region "Language"
         [System.Runtime.InteropServices.DllImport("kernel32.dll")]
         static extern int GetLocaleInfo(
-            int d, int s, System.Text.StringBuilder k, int dd);
+            int Locale, int LCType, System.Text.StringBuilder lpLCData, int cchData);
         #endregion
         /// <summary>
         /// An empty name means no logging table has been chosen; SaveDataThread writes nothing

@@ -42,7 +42,7 @@ namespace MulDevice
         private EventWaitHandle LockSession = new EventWaitHandle(true, EventResetMode.AutoReset);
 
         [DllImport("kernel32.dll", EntryPoint = "GetLocaleInfo")]
-        private static extern int GetLocaleInfo(int d, int s, StringBuilder k, int dd);
+        private static extern int GetLocaleInfo(int Locale, int LCType, StringBuilder lpLCData, int cchData);
 
         public PV6000(CMulDeviceBaseInformation md, MulDeviceForm fm)
         {
@@ -74,7 +74,7 @@ namespace MulDevice
                 StringBuilder sb = new StringBuilder(255);
                 // The first character of the locale string returned here becomes FsCSV, replacing
                 // its ',' default.
-                GetLocaleInfo(0x0400, (int)0x0C, sb, 255);
+                GetLocaleInfo(0x0400, 0x0C, sb, 255);
                 string s = sb.ToString();
                 FsCSV = s[0];
                 #endregion
