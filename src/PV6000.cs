@@ -84,9 +84,9 @@ namespace MulDevice
             InitDevice();
         }
 
-        private delegate void UpdateCommnuicationError();
+        private delegate void UpdateCommunicationError();
 
-        private void updateCommnuicationError()
+        private void updateCommunicationError()
         {
             // This runs on the UI thread through Invoke from a poller that has stopped after
             // repeated read failures.
@@ -266,7 +266,7 @@ namespace MulDevice
                         strOperStatus = sReceiveString.Trim(new Char[] { '\0' });
                         // The condition is parsed as an unsigned 16-bit value, so only 0–65535
                         // converts.
-                        FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus); ;
+                        FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus);
                     }
                 }
                 catch
@@ -300,7 +300,7 @@ namespace MulDevice
             {
                 if (this.InvokeRequired)
                 {
-                    UpdateCommnuicationError d = new UpdateCommnuicationError(updateCommnuicationError);
+                    UpdateCommunicationError d = new UpdateCommunicationError(updateCommunicationError);
                     this.Invoke(d);
                 }
             }
@@ -422,7 +422,7 @@ namespace MulDevice
                     {
                         string sReceiveString = System.Text.Encoding.Default.GetString(state, 0, 255);
                         strOperStatus = sReceiveString.Trim(new Char[] { '\0' });
-                        FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus); ;
+                        FcMeasureData.iOperStatus = Convert.ToUInt16(strOperStatus);
                     }
                 }
                 catch
@@ -452,7 +452,7 @@ namespace MulDevice
             {
                 if (this.InvokeRequired)
                 {
-                    UpdateCommnuicationError d = new UpdateCommnuicationError(updateCommnuicationError);
+                    UpdateCommunicationError d = new UpdateCommunicationError(updateCommunicationError);
                     this.Invoke(d);
                 }
             }
