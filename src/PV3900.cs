@@ -146,18 +146,16 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MAX", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
                     // Trims the NUL padding left in the 255-byte buffer after the reply, because
                     // the whole buffer is decoded.
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMax = Convert.ToDouble(s);  // 最大電流
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MIN", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMin = Convert.ToDouble(s);  // 最小電流
                 }
@@ -166,8 +164,7 @@ namespace MulDevice
                 // the control holds what the device accepted.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     FbFirst = true;
                     edtASet.Value = Convert.ToDouble(s);
@@ -193,10 +190,9 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "OUTP?", btrData) == 1)
                 {
-                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
                     // Reply is compared after removing NULs and whitespace and upper-casing, so
                     // "1", "on" and "ON" all count as output on.
-                    String outputState = s.Trim(new Char[1]).Trim().ToUpper();
+                    String outputState = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0').Trim().ToUpper();
                     // Guards the switch update so switchOutputOnOff_OnChange does not send OUTP
                     // back to the device or wait on the held lock.
                     FbFirst = true;
@@ -213,12 +209,11 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "FETC?", btrData) == 1)
                 {
-                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String sTemp = s.Trim(new Char[1]);
+                    String sTemp = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     // The FETC? reply is taken as voltage, current, power in that order. With
                     // fewer than three comma-separated fields, no measurement, chart point or axis
                     // change happens on this poll.
-                    String[] sArrTemp = sTemp.Split(new Char[1] { ',' });
+                    String[] sArrTemp = sTemp.Split(',');
                     if (sArrTemp.Length >= 3)
                     {
                         sTemp = sArrTemp[0].Replace(".", PublicClass.DecimalPoint);
@@ -250,8 +245,7 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "STAT:QUES:COND?", btrData) == 1)
                 {
-                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String sTemp = s.Trim(new Char[1]);
+                    String sTemp = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     // Convert.ToUInt16 throws for a non-numeric reply or one outside 0 to 65535.
                     // The catch below drops the rest of this poll, and the finally block still
                     // releases the lock.
@@ -270,8 +264,7 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "STAT:OPER:COND?", btrData) == 1)
                 {
-                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String sTemp = s.Trim(new Char[1]);
+                    String sTemp = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     UInt16 u16Data = Convert.ToUInt16(sTemp);
                     // Bit 8 of the operation condition drives the CV lamp and bit 7 the CC lamp;
                     // both can be shown at once.
@@ -300,8 +293,7 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "OUTP?", btrData) == 1)
                 {
-                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String outputState = s.Trim(new Char[1]).Trim().ToUpper();
+                    String outputState = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0').Trim().ToUpper();
                     if (outputState == "1" || outputState == "ON")
                     {
                         switchOutputOnOff.Active = true;
@@ -315,48 +307,42 @@ namespace MulDevice
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT? MAX", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtVSet.ValueMax = Convert.ToDouble(s);  // 最大電壓
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT? MIN", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtVSet.ValueMin = Convert.ToDouble(s);  // 最小電壓
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT?", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtVSet.Value = Convert.ToDouble(s);
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MAX", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMax = Convert.ToDouble(s);  // 最大電流
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MIN", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMin = Convert.ToDouble(s);  // 最小電流
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    String s = sTmp.Trim(new Char[1]);
+                    String s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.Value = Convert.ToDouble(s);
                 }
@@ -417,24 +403,21 @@ namespace MulDevice
                 // range always follows the latest voltage setting.
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MAX", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMax = Convert.ToDouble(s);  // 最大電流
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MIN", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     edtASet.ValueMin = Convert.ToDouble(s);  // 最小電流
                 }
                 System.Array.Clear(btrData, 0, btrData.Length);
                 if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", btrData) == 1)
                 {
-                    String sTmp = System.Text.Encoding.Default.GetString(btrData, 0, 255);
-                    s = sTmp.Trim(new Char[1]);
+                    s = System.Text.Encoding.Default.GetString(btrData, 0, 255).Trim('\0');
                     s = s.Replace(".", PublicClass.DecimalPoint);
                     // Guards the read-back assignment so edtASet_OnChange does not send a CURR
                     // command or wait on the held lock.
