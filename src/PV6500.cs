@@ -22,16 +22,12 @@ namespace MulDevice
         return;
       }
       byte[] acBuf = new byte[255];
-      string sTemp;
-      string sVal, sVal2, sVal3, sVal4;
-      UInt16 wVal;
       // The buffer is reused for every query. Clearing it keeps a short reply from carrying bytes
       // left over from the previous one, which the NUL trim would not remove.
       Array.Clear(acBuf, 0, acBuf.Length);
       if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "OUTP?", acBuf) == 1)
       {
-        sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-        sVal = sTemp.Trim(new Char[1] { '\0' }).Trim().ToUpper();
+        string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0').Trim().ToUpper();
         // FbFirst is set while code moves the switch, so switchOutputOnOff_OnChange returns early
         // and does not send the read state back to the device as a command.
         FbFirst = true;
@@ -49,8 +45,7 @@ namespace MulDevice
       Array.Clear(acBuf, 0, acBuf.Length);
       if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "FETCH:VOLT?", acBuf) == 1)
       {
-        sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-        sVal = sTemp.Trim(new Char[1] { '\0' }).Trim();
+        string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0').Trim();
         sVal = sVal.Replace(".", PublicClass.DecimalPoint);
         edtMeasureV.Value = Convert.ToDouble(sVal);
         // Voltage, current and power share one Y axis that starts at 0. Its span only grows and
@@ -66,10 +61,9 @@ namespace MulDevice
       Array.Clear(acBuf, 0, acBuf.Length);
       if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "FETCH:CURR?", acBuf) == 1)
       {
-        sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-        sVal2 = sTemp.Trim(new Char[1] { '\0' }).Trim();
-        sVal2 = sVal2.Replace(".", PublicClass.DecimalPoint);
-        edtMeasureA.Value = Convert.ToDouble(sVal2);
+        string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0').Trim();
+        sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+        edtMeasureA.Value = Convert.ToDouble(sVal);
         if (edtMeasureA.Value > pltVA.get_YAxis(0).Span)
         {
           pltVA.get_YAxis(0).Span = edtMeasureA.Value;
@@ -80,10 +74,9 @@ namespace MulDevice
       Array.Clear(acBuf, 0, acBuf.Length);
       if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "FETCH:POW?", acBuf) == 1)
       {
-        sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-        sVal3 = sTemp.Trim(new Char[1] { '\0' }).Trim();
-        sVal3 = sVal3.Replace(".", PublicClass.DecimalPoint);
-        edtMeasureW.Value = Convert.ToDouble(sVal3);
+        string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0').Trim();
+        sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+        edtMeasureW.Value = Convert.ToDouble(sVal);
         if (edtMeasureW.Value > pltVA.get_YAxis(0).Span)
         {
           pltVA.get_YAxis(0).Span = edtMeasureW.Value;
@@ -94,11 +87,10 @@ namespace MulDevice
       Array.Clear(acBuf, 0, acBuf.Length);
       if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "STAT:OPER:COND?", acBuf) == 1)
       {
-        sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-        sVal4 = sTemp.Trim(new Char[1] { '\0' });
-        // Bit 32 of the condition word lights CC and bit 16 lights CV. For example, a reply of 48
+        string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+        // Bit 5 (32) of the condition word lights CC and bit 4 (16) lights CV. A reply of 48
         // (32 + 16) lights both LEDs, and a reply of 16 lights only CV.
-        wVal = Convert.ToUInt16(sVal4);
+        UInt16 wVal = Convert.ToUInt16(sVal);
         ledCC.Active = ((wVal & 32) != 0);
         ledCV.Active = ((wVal & 16) != 0);
       }
@@ -119,11 +111,9 @@ namespace MulDevice
 				IteVirtualLayerClass.IteDC_WriteCmd(FDeviceBaseInformation.iHardwareAddr, "SYST:REM");
 
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "OUTP?", acBuf) == 1)
 				{
-					string sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal = sTemp.Trim(new Char[1] { '\0' }).Trim().ToUpper();
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0').Trim().ToUpper();
 					if ((sVal == "1") || (sVal == "ON"))
 					{
 						switchOutputOnOff.Active = true;
@@ -135,61 +125,49 @@ namespace MulDevice
 				}
 
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal2;
 				// The maximum and minimum are loaded before Value, so the control receives the
 				// device's range before it receives the setpoint.
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT? MAX", acBuf) == 1)
 				{
-					string sTemp2 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal2 = sTemp2.Trim(new Char[1] { '\0' });
-					sVal2 = sVal2.Replace(".", PublicClass.DecimalPoint);
-					edtVSet.ValueMax = Convert.ToDouble(sVal2);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtVSet.ValueMax = Convert.ToDouble(sVal);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal3;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT? MIN", acBuf) == 1)
 				{
-					string sTemp3 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal3 = sTemp3.Trim(new Char[1] { '\0' });
-					sVal3 = sVal3.Replace(".", PublicClass.DecimalPoint);
-					edtVSet.ValueMin = Convert.ToDouble(sVal3);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtVSet.ValueMin = Convert.ToDouble(sVal);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal4;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "VOLT?", acBuf) == 1)
 				{
-					string sTemp4 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal4 = sTemp4.Trim(new Char[1] { '\0' });
-					sVal4 = sVal4.Replace(".", PublicClass.DecimalPoint);
-					edtVSet.Value = Convert.ToDouble(sVal4);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtVSet.Value = Convert.ToDouble(sVal);
 				}
 
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal5;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MAX", acBuf) == 1)
 				{
-					string sTemp5 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal5 = sTemp5.Trim(new Char[1] { '\0' });
-					sVal5 = sVal5.Replace(".", PublicClass.DecimalPoint);
-					edtASet.ValueMax = Convert.ToDouble(sVal5);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtASet.ValueMax = Convert.ToDouble(sVal);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal6;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MIN", acBuf) == 1)
 				{
-					string sTemp6 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal6 = sTemp6.Trim(new Char[1] { '\0' });
-					sVal6 = sVal6.Replace(".", PublicClass.DecimalPoint);
-					edtASet.ValueMin = Convert.ToDouble(sVal6);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtASet.ValueMin = Convert.ToDouble(sVal);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
-				string sVal7;
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", acBuf) == 1)
 				{
-					string sTemp7 = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sVal7 = sTemp7.Trim(new Char[1] { '\0' });
-					sVal7 = sVal7.Replace(".", PublicClass.DecimalPoint);
-					edtASet.Value = Convert.ToDouble(sVal7);
+					string sVal = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
+					sVal = sVal.Replace(".", PublicClass.DecimalPoint);
+					edtASet.Value = Convert.ToDouble(sVal);
 				}
 			}
 			catch
@@ -347,24 +325,21 @@ namespace MulDevice
 				Array.Clear(acBuf, 0, acBuf.Length);
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MAX", acBuf) == 1)
 				{
-					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sTemp = sTemp.Trim(new Char[1] { '\0' });
+					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
 					sTemp = sTemp.Replace(".", PublicClass.DecimalPoint);
 					edtASet.ValueMax = Convert.ToDouble(sTemp);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR? MIN", acBuf) == 1)
 				{
-					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sTemp = sTemp.Trim(new Char[1] { '\0' });
+					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
 					sTemp = sTemp.Replace(".", PublicClass.DecimalPoint);
 					edtASet.ValueMin = Convert.ToDouble(sTemp);
 				}
 				Array.Clear(acBuf, 0, acBuf.Length);
 				if (IteVirtualLayerClass.IteDC_ReadCmd(FDeviceBaseInformation.iHardwareAddr, "CURR?", acBuf) == 1)
 				{
-					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255);
-					sTemp = sTemp.Trim(new Char[1] { '\0' });
+					sTemp = System.Text.Encoding.Default.GetString(acBuf, 0, 255).Trim('\0');
 					sTemp = sTemp.Replace(".", PublicClass.DecimalPoint);
 					// The flag keeps edtASet_OnChange from writing the value it just read back to
 					// the device as a CURR command.
