@@ -96,7 +96,7 @@ namespace MulDevice
                             {
                                 // A repeated Label name makes Add throw, which also ends in a null
                                 // result rather than a partial table.
-                                dc.Add(((XElement)s).Attribute("Name").Value.ToString(), ((XElement)s).Attribute("Title").Value.ToString());//获取界面标签对应的实际的内容
+                                dc.Add(((XElement)s).Attribute("Name").Value, ((XElement)s).Attribute("Title").Value);//获取界面标签对应的实际的内容
 
                             }
                         }
@@ -370,7 +370,7 @@ namespace MulDevice
             }
 
         }
-        public void DetelteTableName(string sTableName)
+        public void DeleteTable(string sTableName)
         {
             try
             {
@@ -417,7 +417,7 @@ namespace MulDevice
                     {
                         if (MessageBox.Show(PublicClass.LanguageList["tablealreadyexists"], PublicClass.LanguageList["Overwritten"], System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            DetelteTableName(FsTableName);
+                            DeleteTable(FsTableName);
                             return CreateTable(FsTableName, sql);
                         }
                     }
@@ -455,14 +455,14 @@ namespace MulDevice
                     if (myDevice.obj is PV3100)
                     {
                         CMeasureData md = ((PV3100)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         // F4 uses the current culture, so under a comma-decimal locale 12.5
                         // becomes "12,5000". Turning that into "12.5000" lets Jet read it as a
                         // number and keeps the comma from splitting the VALUES list.
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         // Quotes in the device name are doubled to keep the string literal intact.
                         // SaveTime is stored as sortable "yyyy-MM-dd HH:mm:ss" text in a varchar
@@ -476,11 +476,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV3200)
                     {
                         CMeasureData md = ((PV3200)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -490,11 +490,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV3000)
                     {
                         CMeasureData md = ((PV3000)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -504,11 +504,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV6000)
                     {
                         CMeasureData md = ((PV6000)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -518,11 +518,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV6100)
                     {
                         CMeasureData md = ((PV6100)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -532,11 +532,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV6900)
                     {
                         CMeasureData md = ((PV6900)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -546,11 +546,11 @@ namespace MulDevice
                     else if (myDevice.obj is PV3900 || myDevice.obj is PV6500)
                     {
                         CMeasureData md = myDevice.obj is PV3900 ? ((PV3900)(myDevice.obj)).GetSaveData() : ((PV6500)(myDevice.obj)).GetSaveData();
-                        string Voltage = string.Format("{0:F4}", md.fVoltage).ToString();
+                        string Voltage = string.Format("{0:F4}", md.fVoltage);
                         Voltage = Voltage.Replace(PublicClass.DecimalPoint, ".");
-                        string Current = string.Format("{0:F4}", md.fCurrent).ToString();
+                        string Current = string.Format("{0:F4}", md.fCurrent);
                         Current = Current.Replace(PublicClass.DecimalPoint, ".");
-                        string Power = string.Format("{0:F4}", md.fPower).ToString();
+                        string Power = string.Format("{0:F4}", md.fPower);
                         Power = Power.Replace(PublicClass.DecimalPoint, ".");
                         string SaveString = "'" + (md.sName ?? "").Replace("'", "''") + "'," + Voltage + "," + Current + "," + Power + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                         string sql = "INSERT INTO " + FsTableName + "(DeviceName ,Voltage,CurrentA,Power,SaveTime) VALUES(" + SaveString + ")";
@@ -574,7 +574,7 @@ namespace MulDevice
                 // stay open, and the table helpers here close it when they finish.
                 btnDataQuery.Enabled = false;
                 // The null check stops a second timer from starting while one is already running.
-                if (FSaveDataThread == null)
+                if (FSaveDataTimer == null)
                 {
                     if (FcnDatabaseLink.State == ConnectionState.Closed)
                     {
@@ -582,12 +582,11 @@ namespace MulDevice
                         // never opens it itself.
                         FcnDatabaseLink.Open();
                     }
-                    System.Threading.TimerCallback timer = new System.Threading.TimerCallback(SaveDataThread);
-                    int dueTime = FiSaveInterval * 1000;
+                    int period = FiSaveInterval * 1000;
                     // The period is FiSaveInterval * 1000 ms, so 5 gives 5000 ms. A due time of 0
                     // writes the first rows at once. An interval of 0 makes the timer fire only
                     // once.
-                    FSaveDataThread = new System.Threading.Timer(timer, null, 0, dueTime);
+                    FSaveDataTimer = new System.Threading.Timer(SaveDataThread, null, 0, period);
                 }
             }
             catch (Exception ex)
@@ -603,12 +602,12 @@ namespace MulDevice
             try
             {
                 btnDataQuery.Enabled = true;
-                if (FSaveDataThread != null)
+                if (FSaveDataTimer != null)
                 {
                     // Dispose stops further ticks but does not wait for one already running. Such
                     // a tick may then meet the closed connection, and its error is swallowed.
-                    FSaveDataThread.Dispose(); // 释放资源
-                    FSaveDataThread = null;
+                    FSaveDataTimer.Dispose(); // 释放资源
+                    FSaveDataTimer = null;
                 }
                 if (FcnDatabaseLink.State == ConnectionState.Open)
                     FcnDatabaseLink.Close();
@@ -617,7 +616,7 @@ namespace MulDevice
             {
             }
         }
-        private System.Threading.Timer FSaveDataThread = null;
+        private System.Threading.Timer FSaveDataTimer = null;
 
         private void btnSaveData_Click(object sender, EventArgs e)
         {
@@ -627,9 +626,8 @@ namespace MulDevice
                 // that rewrites the text changes which branch runs next.
                 if (btnSaveData.Text == PublicClass.LanguageList["SaveData"])
                 {
-                    bool bRe = CreateTable();
                     //也可以不创建表，如果用户创建了已经表,该表满足需求可以
-                    if (!bRe)
+                    if (!CreateTable())
                         return;
                     // The text is switched only after a table is ready, so a cancelled or failed
                     // CreateTable leaves the button in the start state.
@@ -867,13 +865,13 @@ namespace MulDevice
         }
         private void btnSaveParamter_Click(object sender, EventArgs e)
         {
-            SaveFileDialog ofd = new SaveFileDialog();
-            ofd.Filter = "*.par|*.par";
-            if (ofd.ShowDialog() == DialogResult.OK)
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.Filter = "*.par|*.par";
+            if (sfd.ShowDialog() == DialogResult.OK)
             {
-                SaveParamter(ofd.FileName);
+                SaveParamter(sfd.FileName);
             }
-            ofd.Dispose();
+            sfd.Dispose();
         }
 
     
